@@ -21,9 +21,9 @@ public class FruitSpawner : MonoBehaviour
     }
     void Start()
     {
-        StartCoroutine(SpwanFruit(1f));
+        StartCoroutine(SpawnFruit(1f));
     }
-    IEnumerator SpwanFruit(float time)
+    IEnumerator SpawnFruit(float time)
     {
         // Realtime wait ignores Time.timeScale, so spawning continues even if time is scaled.
         yield return new WaitForSecondsRealtime(time);
@@ -40,7 +40,7 @@ public class FruitSpawner : MonoBehaviour
         else
         {
             // Each next spawn is scheduled 1 to 2 seconds later by a new coroutine.
-            StartCoroutine(SpwanFruit(Random.Range(1f, 2f)));
+            StartCoroutine(SpawnFruit(Random.Range(1f, 2f)));
         }
     }
 }
