@@ -13,7 +13,7 @@ public class Collector : MonoBehaviour
     void Awake()
     {
         live = GameObject.Find("live").GetComponent<Text>();
-        live.text = "5"; 
+        live.text = count.ToString(); 
     }
 
     void OnTriggerEnter2D(Collider2D Target)
